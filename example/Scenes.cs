@@ -117,6 +117,7 @@ public static class Scenes
         stock.toppings = new[] { Make("ShelfSalsa", stock.gameObject), Make("ShelfCheese", stock.gameObject) };
         stock.tortillaStack = Make("TortillaStack", dispenser.gameObject);
         dispenser.stockController = stock;
+        toppingBin.stockController = stock;
 
         //the tablet
         TabletFunctions tablet = Make("Tablet").AddComponent<TabletFunctions>();

@@ -8,6 +8,7 @@ public class AddToppingToTaco : MonoBehaviour
 {
     public GameObject[] toppings;
     public ServeCustomer cashRegister;
+    public FoodSupplyStock stockController;
     public bool canIBeClicked = false;
 
     // Start is called before the first frame update
@@ -26,6 +27,8 @@ public class AddToppingToTaco : MonoBehaviour
     {
         if (canIBeClicked == true) //if the object can be clicked...
         {
+            stockController.TakeToppings(); //decrement the supply stock
+
             foreach (GameObject topping in toppings) //for each topping in the array...
             {
                 topping.SetActive(true); //make that topping appear on the tortilla
