@@ -121,8 +121,11 @@ public class ShopTests : Play
             Order(1, 1);
             Assert.True(Shown(page));
             Do("button Tutorial CloseAlert " + page, "wait 1");
-            if (page == "Page6") Assert.True(Shown("Tablet"));
-            if (page == "Page6") Assert.Equal("1", Lines("shop_stats.txt")[1]);
+            if (page == "Page6")
+            {
+                Assert.True(Shown("Tablet"));
+                Assert.Equal("1", Lines("shop_stats.txt")[1]);
+            }
         }
         Order(2, 1);
         Assert.True(Shown("Page8"));
