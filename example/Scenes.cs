@@ -35,12 +35,11 @@ public static class Scenes
         return materials.Last();
     }
 
-    static HoverBubble Hover(GameObject hovered)
+    static void Hover(GameObject hovered)
     {
         HoverBubble hover = hovered.AddComponent<HoverBubble>();
         hover.bubble = Make(hovered.name + "Label", hovered, false);
         hover.canHover = false; //each label opens with its step of the order
-        return hover;
     }
 
     static void MainMenu()
