@@ -62,10 +62,7 @@ public static class Scenes
         Camera cam = Make("Camera", player).AddComponent<Camera>();
         GameObject crosshair = Make("Crosshair");
 
-        //PauseMenu is added before TabletFunctions, so Escape that closes the tablet doesn't also pause
-        PauseMenu pause = Make("PauseController").AddComponent<PauseMenu>();
         ShopScript shop = Make("Shop").AddComponent<ShopScript>();
-        shop.pauseController = pause;
         shop.howManyTacosDoesCustWant = new[] { 1, 2, 3 };
         shop.delayLimit1Star = 3f;
         shop.delayLimit2Star = 2.5f;
@@ -77,7 +74,6 @@ public static class Scenes
         shop.customer = Make("Customer", null, false);
         CustomerTimer timer = shop.customer.AddComponent<CustomerTimer>();
         timer.shopController = shop;
-        timer.pauseController = pause;
         shop.thoughtBubble1 = Make("ThoughtBubble1", shop.customer);
         shop.customerThoughtBubbleText = Text("BubbleText", shop.thoughtBubble1);
         shop.thoughtBubble2 = Make("ThoughtBubble2", shop.customer, false);
@@ -126,7 +122,6 @@ public static class Scenes
         tablet.cam = cam;
         tablet.firstPersonController = personController;
         tablet.crosshair = crosshair;
-        tablet.pauseController = pause;
         tablet.furnitureStore = Make("FurnitureStore", screen, false);
         tablet.foodSupply = Make("FoodSupply", screen, false);
         tablet.shopController = shop;
@@ -136,6 +131,11 @@ public static class Scenes
         tablet.furnitureStoreReq = "The furniture store opens at 4 stars.";
         shop.tablet = tablet.gameObject;
 
+        //PauseMenu updates after TabletFunctions, as Unity may order them
+        PauseMenu pause = Make("PauseController").AddComponent<PauseMenu>();
+        shop.pauseController = pause;
+        timer.pauseController = pause;
+        tablet.pauseController = pause;
         pause.pauseMenu = Make("PauseMenu", null, false);
         pause.personController = personController;
         pause.crosshair = crosshair;

@@ -200,14 +200,14 @@ public class ShopScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Ratings move in 0.1 steps between 1 and 5. The 4.9 check keeps the rating from passing 5,
-    /// though float steps can leave it slightly off an exact tenth.
+    /// Ratings move in 0.1 steps between 1 and 5. The 4.9 check keeps the rating from passing 5, and
+    /// each step is rounded to a tenth so float steps don't drift off it.
     /// </summary>
     public void AddToStarRating()
     {
         if (starRating <= 4.9f)
         {
-            starRating += 0.1f;
+            starRating = (float)Math.Round(starRating + 0.1f, 1);
 
             //Update save data
             string[] lines = System.IO.File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\shop_stats.txt");
@@ -228,7 +228,7 @@ public class ShopScript : MonoBehaviour
         if (starRating >= 1.1f)
         {
             string[] databaseLines = System.IO.File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\tutorials_to_show.txt");
-            starRating -= 0.1f;
+            starRating = (float)Math.Round(starRating - 0.1f, 1);
 
             //Update save data
             string[] lines = System.IO.File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\shop_stats.txt");
@@ -243,8 +243,8 @@ public class ShopScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows milestone tutorials whose flag line is still "1". Exact float equality is used, so a
-    /// rating that drifted through repeated 0.1 steps can miss a milestone.
+    /// Shows milestone tutorials whose flag line is still "1". Exact float equality is used, which
+    /// holds because each step rounds the rating to a tenth.
     /// </summary>
     public void CheckStarRating()
     {

@@ -35,8 +35,8 @@ public class TabletFunctions : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Escape closes the tablet. Pausing is blocked while it is open, so Escape does not also
-        // open the pause menu.
+        // Escape closes the tablet. Pausing is blocked while it is open and allowed again from the
+        // next frame, so Escape does not also open the pause menu.
         if (Input.GetKeyDown(KeyCode.Escape) && isTabletOpen)
         {
             tabletInterface.worldCamera = null;
@@ -46,6 +46,9 @@ public class TabletFunctions : MonoBehaviour
             Cursor.visible = false;
             Cursor.lockState = CursorLockMode.Locked;
             isTabletOpen = false;
+        }
+        else if (!isTabletOpen)
+        {
             pauseController.canPause = true;
         }
 

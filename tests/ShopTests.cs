@@ -129,6 +129,15 @@ public class ShopTests : Play
         }
         Order(2, 1);
         Assert.True(Shown("Page8"));
+
+        //ten orders from one star reach the two-star page
+        StartShop(tutorials: "00000010000");
+        for (int order = 0; order < 10; order++)
+        {
+            Order(1, 1);
+            Do("wait 1");
+        }
+        Assert.True(Shown("Page7"));
     }
 
     [Fact]
