@@ -60,7 +60,7 @@ public class CustomerTimer : MonoBehaviour
 
         shopController.RemoveFromStarRating(); //removes one star
 
-        shopController.willTimeGo = true; //once the timer has become deactivated, ensure that the time can continue to go in the shop controller script on its own
+        shopController.willTimeGo = !pauseController.isPaused; //once the timer has become deactivated, ensure that the time can continue to go in the shop controller script on its own, unless the game is paused
         gameObject.SetActive(false); //despawn this customer
         pauseController.isThereACustomer = false; //no customer is here
         shopController.gotTortillas = false; //reset the player's ability to get more tortillas

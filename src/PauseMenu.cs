@@ -39,7 +39,7 @@ public class PauseMenu : MonoBehaviour
                 tablet.canTabletBeUsed = false; //don't allow the player to use the tablet
                 shopController.willTimeGo = false; //don't increment time in the shop controller
                 // isThereACustomer is cleared when a customer leaves, so an absent customer's
-                // timer is not re-enabled on unpause.
+                // timer is not disabled; one disabled here is re-enabled on unpause.
                 if (isThereACustomer == true) //if there's a customer that has not been served yet, and not more than 5 seconds have passed...
                 {
                     // Disabling the component stops its Update, so the wait time freezes instead
@@ -69,8 +69,8 @@ public class PauseMenu : MonoBehaviour
         Cursor.lockState = CursorLockMode.Locked; //and lock the cursor again to allow the player's cursor movements to move the camera
         isPaused = false; //now flag that the pause menu is no longer up
         tablet.canTabletBeUsed = true; //allow the player to open the tablet
-        shopController.willTimeGo = true; //allow the time to continue in the shop controller
-        if (isThereACustomer == true) //if there's a customer that has not been served yet, and not more than 5 seconds have passed...
+        shopController.willTimeGo = !isThereACustomer; //allow the time to continue in the shop controller, unless a customer is still here
+        if (customer.enabled == false) //if the customer timer was stopped by the pause, even if that customer has left since...
         {
             customer.enabled = true; //allow the customer timer to continue
         }

@@ -175,7 +175,7 @@ public class ShopTests : Play
         Assert.True(Get<FirstPersonController>("Player").enabled);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         Assert.True(Get<TabletFunctions>("Tablet").canTabletBeUsed);
-        Assert.True(Shop.willTimeGo);
+        Assert.False(Shop.willTimeGo); //the next customer waits until this one leaves
         Assert.True(Get<CustomerTimer>("Customer").enabled);
 
         //a served customer who leaves during the pause leaves the shop's clock stopped
@@ -185,6 +185,14 @@ public class ShopTests : Play
         Do("button PauseController Unpause");
         Assert.False(Shown("PauseMenu"));
         Assert.True(Shop.willTimeGo);
+        //and the next customer still walks out after five seconds
+        NextCustomer(1);
+        Do("wait 5.5");
+        Assert.True(Shown("ThoughtBubble4"));
+
+        //a walk-out that ends during the pause leaves the shop's clock stopped too
+        Do("key Escape", "wait 4");
+        Assert.False(Shown("Customer"));
     }
 
     [Fact]
