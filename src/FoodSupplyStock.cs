@@ -19,10 +19,8 @@ public class FoodSupplyStock : MonoBehaviour
     void Start()
     {
         string[] save_stats_data = File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\shop_stats.txt"); //load the stock status for the ingredients here
-        int save_topping_stock = int.Parse(save_stats_data[3]);
-        toppingStock = save_topping_stock;
-        int save_tortilla_stock = int.Parse(save_stats_data[2]);
-        tortillaStock = save_tortilla_stock;
+        toppingStock = int.Parse(save_stats_data[3]);
+        tortillaStock = int.Parse(save_stats_data[2]);
     }
 
     // Update is called once per frame

@@ -58,8 +58,7 @@ public class ShopScript : MonoBehaviour
     {
         // Restores the saved rating. float.Parse uses the current culture, matching the ToString
         // used when saving.
-        float originalStars = float.Parse(System.IO.File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\shop_stats.txt")[0]);
-        starRating = originalStars;
+        starRating = float.Parse(System.IO.File.ReadAllLines(Application.persistentDataPath + "\\SaveData\\shop_stats.txt")[0]);
     }
 
     // Update is called once per frame
