@@ -43,7 +43,7 @@ public abstract class Play : IDisposable
     protected void NextCustomer(int tacos)
     {
         Shop.howManyTacosDoesCustWant = new[] { tacos };
-        for (int frame = 0; frame < 320 && !Shown("Customer"); frame++) Do("wait 0.03125");
+        for (int frame = 0; frame < 10 / Game.step && !Shown("Customer"); frame++) Host.RunFrame(Game.step);
         Assert.True(Shown("Customer"));
     }
 
